@@ -1,0 +1,56 @@
+namespace Cryp_Ctl
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class __CryptCtl_SinkHelper : __CryptCtl
+    {
+        public int m_dwCookie;
+
+        internal __CryptCtl_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+
+    internal sealed partial class __CryptCtl_EventProvider : __CryptCtl_Event, IDisposable
+    {
+        // Fields
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+
+        private void Init()
+        {
+            IConnectionPoint point = null;
+            // The Guid(byte[]) constructor needs exactly 16 bytes and reads the first three fields
+            // in little-endian order.
+            Guid gUID = new Guid(new byte[] {
+                0x6f, 170, 0x20, 0xc2, 0xd8, 0x4c, 0xd1, 0x47, 0xb1, 0x7b, 250, 0xcf, 0xff, 0x6f, 220, 0x5f
+             });
+            // Looks up the component's event channel by that fixed identifier.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out point);
+            this.m_ConnectionPoint = (IConnectionPoint)point;
+            // The listener list exists only after Init runs.
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+
+        public __CryptCtl_EventProvider(object RCWOfSourceItf)
+        {
+            // Casting throws InvalidCastException if the object lacks IConnectionPointContainer.
+            this.m_ConnectionPointContainer = (IConnectionPointContainer)RCWOfSourceItf;
+        }
+
+        public void Dispose()
+        {
+            this.Finalize();
+            // Keeps the finalizer from repeating this cleanup.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+}
