@@ -5,6 +5,18 @@ namespace Cryp_Ctl
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
+    [ComImport]
+    [Guid("C220AA6F-4CD8-47D1-B17B-FACFFF6FDC5F")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface __CryptCtl
+    {
+    }
+
+    [ComEventInterface(typeof(__CryptCtl), typeof(__CryptCtl_EventProvider))]
+    public interface __CryptCtl_Event
+    {
+    }
+
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class __CryptCtl_SinkHelper : __CryptCtl
@@ -43,6 +55,21 @@ namespace Cryp_Ctl
         {
             // Casting throws InvalidCastException if the object lacks IConnectionPointContainer.
             this.m_ConnectionPointContainer = (IConnectionPointContainer)RCWOfSourceItf;
+        }
+
+        public void Finalize()
+        {
+            if (this.m_ConnectionPoint != null)
+            {
+                foreach (__CryptCtl_SinkHelper helper in this.m_aEventSinkHelpers)
+                {
+                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                }
+                if (Marshal.IsComObject(this.m_ConnectionPoint))
+                {
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
         }
 
         public void Dispose()
