@@ -38,15 +38,13 @@ namespace Cryp_Ctl
 
         private void Init()
         {
-            IConnectionPoint point = null;
             // The Guid(byte[]) constructor needs exactly 16 bytes and reads the first three fields
             // in little-endian order.
             Guid iid = new Guid(new byte[] {
                 0x6f, 170, 0x20, 0xc2, 0xd8, 0x4c, 0xd1, 0x47, 0xb1, 0x7b, 250, 0xcf, 0xff, 0x6f, 220, 0x5f
              });
             // Looks up the component's event channel by that fixed identifier.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint)point;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             // The listener list exists only after Init runs.
             this.m_aEventSinkHelpers = new ArrayList();
         }
